@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Rage;
 using Rage.Native;
-using Rage.Attributes;
 using RAGENativeUI;
 using RAGENativeUI.Elements;
 

@@ -5,12 +5,17 @@ using System.Windows.Forms;
 
 using Rage;
 using Rage.Native;
-using Rage.Attributes;
 using RAGENativeUI;
 using RAGENativeUI.Elements;
 
 namespace RAGEComputer
 {
+    /// <summary>
+    /// Callback types used by the computer interface menu.
+    /// </summary>
+    public delegate void MenuClose(ComputerInterface window);
+    public delegate void ItemSelect(ComputerInterface window, ComputerItem item);
+
     /// <summary>
     /// Base full-screen menu: draws the frame and a vertical list of items, and handles navigation,
     /// selection and going back to the parent.

@@ -22,5 +22,10 @@ namespace RAGEComputer
                 A = orig.A
             };
         }
+
+        public Color ToDrawingColor()
+        {
+            return Color.FromArgb(A, R, G, B);
+        }
     }
 }

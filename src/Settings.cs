@@ -1,11 +1,7 @@
 using System;
 using Rage;
 using RAGENativeUI.Elements;
-using Rage.Exceptions;
-using Rage.Attributes;
 using RAGENativeUI;
-using RAGENativeUI.Menus;
-using LSPD_First_Response.Mod.API;
 using System.Windows.Forms;
 
 namespace RAGEComputer

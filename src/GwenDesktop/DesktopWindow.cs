@@ -1,5 +1,3 @@
-using Gwen.Control.SkinTexturing;
-using Rage.Forms.Gwen;
 using Rage.Forms;
 using System;
 using Gwen;

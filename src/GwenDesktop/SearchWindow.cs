@@ -1,6 +1,5 @@
 using Gwen.Control;
 using Rage.Forms;
-using Rage.Forms.Gwen;
 using RAGEComputer.GwenDesktop;
 using System.Security.Cryptography.X509Certificates;
 
