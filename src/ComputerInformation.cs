@@ -50,8 +50,9 @@ namespace RAGEComputer
                 if (Parent != null)
                     Parent.Visible = true;
             }
-            // Cleared after the first processed frame so later Select releases play the sound.
-            JustOpened = false;
+            // Cleared once Select is no longer held, so later Select releases play the sound.
+            if (!Game.IsControlPressed(0, GameControl.PhoneSelect))
+                JustOpened = false;
         }
 
         public override void Draw(bool scaleform = true)

@@ -24,12 +24,14 @@ namespace Rage
 
     public static class Game
     {
-        internal static GameControl? Pressed, Released;
+        internal static GameControl? Pressed, Released, Held;
         internal static Point Cursor;
 
         public static bool IsControlJustPressed(int index, GameControl control) => Pressed == control;
 
         public static bool IsControlJustReleased(int index, GameControl control) => Released == control;
+
+        public static bool IsControlPressed(int index, GameControl control) => Held == control;
 
         public static void DisableControlAction(int index, GameControl control, bool disable) { }
 
@@ -44,22 +46,26 @@ namespace Rage
 
         /// <summary>
         /// One frame: an empty line presses nothing, a GameControl name presses it this frame and
-        /// releases it the next, "mouse X Y" moves the cursor, "type NAME TEXT" and "click NAME" act
-        /// on the Gwen controls that show. The run ends with exit code 0 at the end of input.
+        /// releases it the next, "held" keeps it down one more frame, "mouse X Y" moves the cursor,
+        /// "type NAME TEXT" and "click NAME" act on the Gwen controls that show. The run ends with
+        /// exit code 0 at the end of input.
         /// </summary>
         public static void Yield()
         {
-            Game.Released = Game.Pressed;
-            Game.Pressed = null;
             string line = Console.ReadLine();
             if (line == null)
                 Environment.Exit(0);
+            bool held = line == "held";
+            Game.Released = held ? null : Game.Held;
+            Game.Held = held ? Game.Held : null;
+            Game.Pressed = null;
             Console.WriteLine("frame " + ++_frame);
 
             string[] words = line.Split(new[] { ' ' }, 3);
             switch (words[0])
             {
                 case "":
+                case "held":
                     break;
                 case "mouse":
                     Game.Cursor = new Point(int.Parse(words[1]), int.Parse(words[2]));
@@ -76,7 +82,7 @@ namespace Rage
                     (WindowControl.Find(words[1]) as Button)?.Click();
                     break;
                 default:
-                    Game.Pressed = (GameControl)Enum.Parse(typeof(GameControl), words[0]);
+                    Game.Pressed = Game.Held = (GameControl)Enum.Parse(typeof(GameControl), words[0]);
                     break;
             }
         }

@@ -127,14 +127,15 @@ namespace RAGEComputer.Tests
             record.Values.Add("Name", "John Doe");
             Play.Frames(() => { menu.Visible = false; record.Visible = true; }, "PhoneSelect");
 
-            string output = Play.Frames(() => { record.ProcessControls(); record.Draw(); }, "", "PhoneSelect", "PhoneCancel");
+            string output = Play.Frames(() => { record.ProcessControls(); record.Draw(); }, "held", "", "PhoneSelect", "PhoneCancel");
 
             Assert.Contains("text \"Name\" at 150,260 scale 0.8 " + Play.Primary + " Left", output);
             Assert.Contains("text \"John Doe\" at 150,310 scale 0.6 " + Play.Secondary + " Left", output);
             Assert.Contains("rect at 1417,397 size 406x406 color 1,1,1,255", output);
             Assert.Contains("sprite mpentry photo at 1423,403 size 397x397", output);
             Assert.Contains("buttons Locate, Back", output);
-            // The press that opened the page plays nothing on its release; a later Locate does.
+            // The press that opened the page, held a frame, plays nothing on its release; a later
+            // Locate does.
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "sound SELECT"));
             Assert.True(menu.Visible);
         }
