@@ -57,7 +57,8 @@ namespace Rage
                 Environment.Exit(0);
             bool held = line == "held";
             Game.Released = held ? null : Game.Held;
-            Game.Held = held ? Game.Held : null;
+            if (!held)
+                Game.Held = null;
             Game.Pressed = null;
             Console.WriteLine("frame " + ++_frame);
 
