@@ -136,7 +136,7 @@ namespace RAGEComputer
             // pixels.
             var size = new Size((int)UIMenu.GetScreenResolutionMantainRatio().Width, (int)UIMenu.GetScreenResolutionMantainRatio().Height);
             //Background Rectangle
-            new ResRectangle(new Point(00, 00), new Size(size.Width, size.Height), CurrentSettings.Current.MainBackgroundColor.ToDrawingColor()).Draw();
+            new ResRectangle(new Point(00, 00), size, CurrentSettings.Current.MainBackgroundColor.ToDrawingColor()).Draw();
 
             //Top Rectangle
             new ResRectangle(new Point(00, 00), new Size(size.Width, 140), CurrentSettings.Current.UpperRectangleColor.ToDrawingColor()).Draw();
@@ -177,9 +177,7 @@ namespace RAGEComputer
                 new ResText(Items[i].Caption, new Point(150, 400 + 70 * i), 0.8f, color).Draw();
                 if (Index == i)
                 {
-                    var dict = "commonmenutu"; var name = "custom_mission";
-                    
-                    (new Sprite(dict, name, new Point(90, 400 + 70 * i), new Size(60,60), 0.0f, CurrentSettings.Current.SelectedTextColor.ToDrawingColor())).Draw();
+                    (new Sprite("commonmenutu", "custom_mission", new Point(90, 400 + 70 * i), new Size(60,60), 0.0f, CurrentSettings.Current.SelectedTextColor.ToDrawingColor())).Draw();
                 }
 
             }
