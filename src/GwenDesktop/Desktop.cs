@@ -112,20 +112,18 @@ namespace RAGEComputer.GwenDesktop
                 Rage.GameControl.CursorScrollUp, Rage.GameControl.CursorX, Rage.GameControl.CursorY, Rage.GameControl.CursorAccept
             };
 
-            foreach (var control in Enum.GetValues(typeof(Rage.GameControl)))
+            foreach (Rage.GameControl control in Enum.GetValues(typeof(Rage.GameControl)))
             {
-                if (!exceptionList.Contains((Rage.GameControl)control))
+                if (!exceptionList.Contains(control))
                 {
-                    Rage.Game.DisableControlAction(0, (Rage.GameControl)control, true);
+                    Rage.Game.DisableControlAction(0, control, true);
                 }
             }
             
 
             // The background name is built from DesktopBackground, so it must hold the numeric
             // value written by SettingsWindow (default "4").
-            Sprite desktopBg = new Sprite($"hacking_pc_desktop_{DesktopBackground}", $"hacking_pc_desktop_{DesktopBackground}", new Point(0, 0), new Size(size.Width, size.Height));
-
-            desktopBg.Draw();
+            new Sprite($"hacking_pc_desktop_{DesktopBackground}", $"hacking_pc_desktop_{DesktopBackground}", new Point(0, 0), size).Draw();
 
      
             // Icons are laid out in one column, 150 px apart from y = 50: the third icon sits at
@@ -188,8 +186,7 @@ namespace RAGEComputer.GwenDesktop
 
             // The logo is offset inside the 120 px tile, and the centred label sits at x + 60, the
             // tile's midpoint.
-            Sprite logo = new Sprite($"{IconSpriteDict}", $"{IconSpriteName}", new Point(pos.X + 25, pos.Y + 10), new Size(75, 60));
-            logo.Draw();
+            new Sprite($"{IconSpriteDict}", $"{IconSpriteName}", new Point(pos.X + 25, pos.Y + 10), new Size(75, 60)).Draw();
             new RAGENativeUI.Elements.ResText(Name, new Point(pos.X + 60, pos.Y + 70), 0.5f) { Outline = true, TextAlignment = ResText.Alignment.Centered }.Draw();
             
 
