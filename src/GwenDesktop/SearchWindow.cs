@@ -1,7 +1,5 @@
 using Gwen.Control;
 using Rage.Forms;
-using RAGEComputer.GwenDesktop;
-using System.Security.Cryptography.X509Certificates;
 
 namespace RAGEComputer.GwenDesktop
 {

@@ -1,7 +1,6 @@
 using Gwen.Control;
 using RAGEComputer.GwenDesktop.Forms;
 using System;
-using System.Security.Cryptography.X509Certificates;
 using RAGENativeUI.Elements;
 using Rage.Native;
 
@@ -45,7 +44,7 @@ namespace RAGEComputer.GwenDesktop
             
             // Enum.Parse throws if the dropdown text is not one of these names, and then no event
             // fires and the window stays open.
-            OnSettingsSaved?.Invoke(((int)Enum.Parse(typeof(SettingsWindow.DesktopsBg), backgroundDropdown.Text)).ToString());
+            OnSettingsSaved?.Invoke(((int)Enum.Parse(typeof(DesktopsBg), backgroundDropdown.Text)).ToString());
 
             Window.Close();
 
