@@ -64,10 +64,9 @@ namespace RAGEComputer
 
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
 
-          
-                // This square is 406 wide, 9 more than the photo, leaving a 3 pixel border on the
-                // left and top edges (width - 503 versus width - 497, 397 versus 403).
-                new ResRectangle(new Point((int)res.Width - 503, 397), new Size(406, 406), CurrentSettings.Current.MainColor.ToDrawingColor()).Draw();
+            // This square is 406 wide, 9 more than the photo, leaving a 6 pixel border on the
+            // left and top edges (width - 503 versus width - 497, 397 versus 403) and 3 on the others.
+            new ResRectangle(new Point((int)res.Width - 503, 397), new Size(406, 406), CurrentSettings.Current.MainColor.ToDrawingColor()).Draw();
 
             // Dictionary order is used for layout; ElementAt makes each pass quadratic, fine for a
             // few entries.
